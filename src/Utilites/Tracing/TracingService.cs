@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Management;
+using System.Net;
 using System.Runtime.Serialization.Json;
+using System.Threading.Tasks;
 using Microsoft.Win32;
 using Uninstall.Utilites.Tracing.Entity;
 
@@ -87,6 +90,31 @@ namespace Uninstall.Utilites.Tracing
             }
             GA4Service.Tracing(category, action, lable);
             TracingUserAction.Instance.SubmitAction(category, action, lable);
+        }
+
+        /// <summary>
+        /// Writes body as JSON and posts it off the calling thread. A failed send is dropped, so
+        /// tracing never stops the survey.
+        /// </summary>
+        internal static void PostJson(string url, object body)
+        {
+            Task.Run(() =>
+            {
+                try
+                {
+                    using (var stream = new MemoryStream())
+                    using (var client = new WebClient())
+                    {
+                        new DataContractJsonSerializer(body.GetType()).WriteObject(stream, body);
+                        client.Headers[HttpRequestHeader.ContentType] = "application/json";
+                        client.UploadData(url, stream.ToArray());
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Trace.TraceInformation("Tracing send failed, message:" + ex.Message);
+                }
+            });
         }
 
         private static string GetMachineCode()

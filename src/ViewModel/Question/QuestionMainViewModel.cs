@@ -503,12 +503,14 @@ namespace Uninstall.ViewModel.Question
 
         private QuestionModel selectedItem;
         /// <summary>
-        /// Enables submit and keeps the item that the buy click reads its option from.
+        /// Enables submit and keeps the item that the buy click reads its option from. The
+        /// question's answer view learns its position and shows the hint of its current answer.
         /// </summary>
         private void Item_EvetItemChecked(ModelBase obj)
         {
             this.IsSubmitEnabled = true;
             selectedItem = (QuestionModel)obj;
+            (selectedItem.Control.DataContext as QuestionItemViewModelBase)?.OnQuestionChecked(selectedItem.Index - 1);
         }
 
         /// <summary>
