@@ -33,6 +33,7 @@ namespace Uninstall.Tests
 
             Assert.Equal(new[] { Tuple.Create("IMG_Question_Exclusive", ButtonType.Buy, URLTool.GetBuyURL() + "&swid=1301&identifer=uninstall") },
                 Answer(new ComQuestionItem1ViewModel(), "Index_A"));
+            Assert.Empty(Answer(new ComQuestionItem1ViewModel(), "Index_C"));
 
             Assert.Equal(new[] { "IMG_Question_Feedback", "IMG_Question_Competitors" },
                 Answer(new ComQuestionItem3ViewModel(), "Index_B").ConvertAll(c => c.Item1));
@@ -52,7 +53,10 @@ namespace Uninstall.Tests
             Assert.Equal("too slow", data["suggest"]);
 
             viewModel.CommandClick.Execute("Index_D");
-            Assert.Equal("null", viewModel.GetSubmitData()["suggest"]);
+            viewModel.SoftwareName = "Rival";
+            data = viewModel.GetSubmitData();
+            Assert.Equal("null", data["suggest"]);
+            Assert.Equal("Rival", data["competitor"]);
         }
     }
 }
