@@ -15,25 +15,33 @@ namespace Uninstall.Utilites.HttpAPI
     class ServiceAPI
     {
         /// <summary>
-        /// Posts the pairs as form data off the calling thread. Values go as given, already
-        /// encoded by the caller; a failed send is dropped.
+        /// Posts the pairs as form data. Values go as given, already encoded by the caller.
         /// </summary>
         public static void Submit(Dictionary<string, string> datas)
         {
             string body = string.Join("&", datas.Select(p => p.Key + "=" + p.Value));
+            Post(ConfigurationManager.AppSettings["SurveyUrl"], "application/x-www-form-urlencoded", Encoding.UTF8.GetBytes(body));
+        }
+
+        /// <summary>
+        /// Sends off the calling thread; a failed send is dropped, so neither the survey nor its
+        /// tracing is stopped or slowed.
+        /// </summary>
+        internal static void Post(string url, string contentType, byte[] body)
+        {
             Task.Run(() =>
             {
                 try
                 {
-                    using (var client = new WebClient { Encoding = Encoding.UTF8 })
+                    using (var client = new WebClient())
                     {
-                        client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                        client.UploadString(ConfigurationManager.AppSettings["SurveyUrl"], body);
+                        client.Headers[HttpRequestHeader.ContentType] = contentType;
+                        client.UploadData(url, body);
                     }
                 }
                 catch (Exception ex)
                 {
-                    Trace.TraceInformation("Survey send failed, message:" + ex.Message);
+                    Trace.TraceInformation("Send failed, message:" + ex.Message);
                 }
             });
         }

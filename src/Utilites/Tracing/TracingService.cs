@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Management;
-using System.Net;
 using System.Runtime.Serialization.Json;
-using System.Threading.Tasks;
 using Microsoft.Win32;
+using Uninstall.Utilites.HttpAPI;
 using Uninstall.Utilites.Tracing.Entity;
 
 namespace Uninstall.Utilites.Tracing
@@ -93,28 +92,15 @@ namespace Uninstall.Utilites.Tracing
         }
 
         /// <summary>
-        /// Writes body as JSON and posts it off the calling thread. A failed send is dropped, so
-        /// tracing never stops the survey.
+        /// Writes body as JSON and posts it through ServiceAPI.Post, which drops a failed send.
         /// </summary>
         internal static void PostJson(string url, object body)
         {
-            Task.Run(() =>
+            using (var stream = new MemoryStream())
             {
-                try
-                {
-                    using (var stream = new MemoryStream())
-                    using (var client = new WebClient())
-                    {
-                        new DataContractJsonSerializer(body.GetType()).WriteObject(stream, body);
-                        client.Headers[HttpRequestHeader.ContentType] = "application/json";
-                        client.UploadData(url, stream.ToArray());
-                    }
-                }
-                catch (Exception ex)
-                {
-                    Trace.TraceInformation("Tracing send failed, message:" + ex.Message);
-                }
-            });
+                new DataContractJsonSerializer(body.GetType()).WriteObject(stream, body);
+                ServiceAPI.Post(url, "application/json", stream.ToArray());
+            }
         }
 
         private static string GetMachineCode()
