@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading.Tasks;
+using System.Threading;
 
 namespace Uninstall.Utilites.HttpAPI
 {
@@ -24,12 +24,13 @@ namespace Uninstall.Utilites.HttpAPI
         }
 
         /// <summary>
-        /// Sends off the calling thread; a failed send is dropped, so neither the survey nor its
+        /// Sends on a foreground thread, so the process finishes the send before it exits; the
+        /// caller does not wait, and a failed send is dropped, so neither the survey nor its
         /// tracing is stopped or slowed.
         /// </summary>
         internal static void Post(string url, string contentType, byte[] body)
         {
-            Task.Run(() =>
+            new Thread(() =>
             {
                 try
                 {
@@ -43,7 +44,7 @@ namespace Uninstall.Utilites.HttpAPI
                 {
                     Trace.TraceInformation("Send failed, message:" + ex.Message);
                 }
-            });
+            }).Start();
         }
     }
 }
