@@ -32,6 +32,8 @@ namespace Uninstall.Utilites
         public event Action<double> EventProgress;
 
         private string configPath;
+        // The registry view that holds the Uninstall entry; the deletes look in the same view.
+        private RegistryView registryView;
 
         public string InstallPath { get; set; }
 
@@ -108,16 +110,18 @@ namespace Uninstall.Utilites
             {
                 // The view matching the OS bitness is tried first, then the other view. On 64-bit
                 // Windows, a 32-bit installer's entry lives in the 32-bit view.
+                registryView = Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32;
                 RegistryKey registryKey32 = RegistryKey.OpenBaseKey(
                         RegistryHive.LocalMachine
-                        , Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32).
+                        , registryView).
                     OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\", true).
                     OpenSubKey(this.SoftwareName, true);
                 if (registryKey32 == null)
                 {
+                    registryView = Environment.Is64BitOperatingSystem ? RegistryView.Registry32 : RegistryView.Registry64;
                     registryKey32 = RegistryKey.OpenBaseKey(
                         RegistryHive.LocalMachine
-                        , Environment.Is64BitOperatingSystem ? RegistryView.Registry32 : RegistryView.Registry64).
+                        , registryView).
                     OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\", true).
                     OpenSubKey(this.SoftwareName, true);
                 }
@@ -130,7 +134,8 @@ namespace Uninstall.Utilites
                 return;
             }
 
-            configPath = Path.Combine(InstallPath, "uninstall.ini");
+            // Without InstallLocation there is no uninstall.ini to read and no folder to delete.
+            configPath = string.IsNullOrEmpty(InstallPath) ? null : Path.Combine(InstallPath, "uninstall.ini");
             ReadConfig();
 
             double p = 0;
@@ -164,28 +169,27 @@ namespace Uninstall.Utilites
         private void DeleteLnk(Environment.SpecialFolder specialFolder, bool isDeleteParent = false)
         {
             string desktopFolderPath = Environment.GetFolderPath(specialFolder);
-            // Runs once per listed shortcut. With an empty list, nothing is deleted here, not even
-            // the folder.
+            // Deletes each listed shortcut, then the folder, even when no shortcut is listed.
             foreach (string lnk in Lnks)
             {
                 this.DeleteFile(Path.Combine(desktopFolderPath, lnk));
+            }
 
-                if (!string.IsNullOrEmpty(this.Company) && !string.IsNullOrEmpty(this.SoftwareName))
+            if (!string.IsNullOrEmpty(this.Company) && !string.IsNullOrEmpty(this.SoftwareName))
+            {
+                if (isDeleteParent)
                 {
-                    if (isDeleteParent)
+                    try
                     {
-                        try
+                        string companyLnkPath = Path.Combine(desktopFolderPath, this.Company, this.SoftwareName);
+                        if (Directory.Exists(companyLnkPath))
                         {
-                            string companyLnkPath = Path.Combine(desktopFolderPath, this.Company, this.SoftwareName);
-                            if (Directory.Exists(companyLnkPath))
-                            {
-                                Directory.Delete(companyLnkPath, true);
-                            }
+                            Directory.Delete(companyLnkPath, true);
                         }
-                        catch (Exception ex)
-                        {
+                    }
+                    catch (Exception ex)
+                    {
 
-                        }
                     }
                 }
             }
@@ -208,17 +212,17 @@ namespace Uninstall.Utilites
         {
             try
             {
-                RegistryKey hKeyLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32);
+                RegistryKey hKeyLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView);
                 RegistryKey uninstalPath = hKeyLocalMachine.OpenSubKey(name, true);
-                // The name match ignores case. DeleteSubKey throws when the key still has subkeys,
-                // and that failure is silently ignored.
+                // The name match ignores case. The key is deleted with its subkeys; a failure is
+                // silently ignored.
                 foreach (var item in uninstalPath.GetSubKeyNames())
                 {
                     if (item.Equals(key, StringComparison.OrdinalIgnoreCase))
                     {
                         try
                         {
-                            uninstalPath.DeleteSubKey(key);
+                            uninstalPath.DeleteSubKeyTree(key);
                             break;
                         }
                         catch (Exception ex)
