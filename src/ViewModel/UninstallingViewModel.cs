@@ -44,9 +44,15 @@ namespace Uninstall.ViewModel
                 }
                 catch (Exception e)
                 {
-                    // Failures are appended to uninstalllog.txt relative to the working directory.
-                    // The finished screen is still shown afterwards.
-                    System.IO.File.AppendAllText("uninstalllog.txt", e.ToString());
+                    // Failures are appended to uninstalllog.txt relative to the working directory,
+                    // when it can be written. The finished screen is still shown afterwards.
+                    try
+                    {
+                        System.IO.File.AppendAllText("uninstalllog.txt", e.ToString());
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
                 Utilites.Tracing.TracingService.Tracing(Utilites.Tracing.Enum.EventCategory.Uninstall_SW, Utilites.Tracing.Enum.EventAction.US_Uninstall_Finished, $"");
 
