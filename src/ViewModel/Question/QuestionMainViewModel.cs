@@ -142,8 +142,8 @@ namespace Uninstall.ViewModel.Question
             CommandSubmit = new RelayCommand(OnSubmit);
             CommandOpenWeb = new RelayCommand(OnOpenWeb);
             CommandBack = new RelayCommand(OnCommandBack);
-            // The handler is attached before the questions are built. The feedback image is set
-            // after that, so it is the starting image.
+            // The handler is attached before the questions are built, and detached when the page
+            // is left. The feedback image is set after that, so it is the starting image.
             Uninstall.Utilites.EventManager.Instance.EventChangeImageSource += Instance_EventChangeImageSource;
             CreateIssueList(type);
             QuestionImage = GetResourceImage("IMG_Question_Feedback");
@@ -153,6 +153,7 @@ namespace Uninstall.ViewModel.Question
         private void OnCommandBack(object obj)
         {
             TracingService.Tracing(EventCategory.Uninstall_SW, EventAction.US_Back, "Question:2");
+            Uninstall.Utilites.EventManager.Instance.EventChangeImageSource -= Instance_EventChangeImageSource;
             // closelabel names the survey page now on screen. Going back sets it to the module
             // page, and submitting clears it.
             GA4Service.closelabel = "Question:1;";
@@ -267,6 +268,7 @@ namespace Uninstall.ViewModel.Question
         private void OnSubmit(object obj)
         {
             GA4Service.closelabel = "";
+            Uninstall.Utilites.EventManager.Instance.EventChangeImageSource -= Instance_EventChangeImageSource;
             this._onSelected.Clear();
 
             foreach (var item in IssueList)
