@@ -44,7 +44,7 @@ namespace Uninstall.Utilites
         /// <summary>
         /// Share of the 0–100 progress range spent on the lead-in before file deletion starts.
         /// </summary>
-        double progress1 = 20.0;
+        double leadInProgress = 20.0;
 
         private UninstallTool()
         {
@@ -111,21 +111,21 @@ namespace Uninstall.Utilites
                 // The view matching the OS bitness is tried first, then the other view. On 64-bit
                 // Windows, a 32-bit installer's entry lives in the 32-bit view.
                 registryView = Environment.Is64BitOperatingSystem ? RegistryView.Registry64 : RegistryView.Registry32;
-                RegistryKey registryKey32 = RegistryKey.OpenBaseKey(
+                RegistryKey uninstallKey = RegistryKey.OpenBaseKey(
                         RegistryHive.LocalMachine
                         , registryView).
                     OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\", true).
                     OpenSubKey(this.SoftwareName, true);
-                if (registryKey32 == null)
+                if (uninstallKey == null)
                 {
                     registryView = Environment.Is64BitOperatingSystem ? RegistryView.Registry32 : RegistryView.Registry64;
-                    registryKey32 = RegistryKey.OpenBaseKey(
+                    uninstallKey = RegistryKey.OpenBaseKey(
                         RegistryHive.LocalMachine
                         , registryView).
                     OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\", true).
                     OpenSubKey(this.SoftwareName, true);
                 }
-                this.InstallPath = registryKey32.GetValue("InstallLocation")?.ToString();
+                this.InstallPath = uninstallKey.GetValue("InstallLocation")?.ToString();
             }
             catch (Exception ex)
             {
@@ -141,7 +141,7 @@ namespace Uninstall.Utilites
             double p = 0;
             // Lead-in: 20 steps of 50 ms raise progress from 1 to 20, about one second, before
             // anything is removed.
-            while (p < this.progress1)
+            while (p < this.leadInProgress)
             {
                 Thread.Sleep(50);
                 p++;
@@ -168,11 +168,11 @@ namespace Uninstall.Utilites
 
         private void DeleteLnk(Environment.SpecialFolder specialFolder, bool isDeleteParent = false)
         {
-            string desktopFolderPath = Environment.GetFolderPath(specialFolder);
+            string folderPath = Environment.GetFolderPath(specialFolder);
             // Deletes each listed shortcut, then the folder, even when no shortcut is listed.
             foreach (string lnk in Lnks)
             {
-                this.DeleteFile(Path.Combine(desktopFolderPath, lnk));
+                this.DeleteFile(Path.Combine(folderPath, lnk));
             }
 
             if (!string.IsNullOrEmpty(this.Company) && !string.IsNullOrEmpty(this.SoftwareName))
@@ -181,7 +181,7 @@ namespace Uninstall.Utilites
                 {
                     try
                     {
-                        string companyLnkPath = Path.Combine(desktopFolderPath, this.Company, this.SoftwareName);
+                        string companyLnkPath = Path.Combine(folderPath, this.Company, this.SoftwareName);
                         if (Directory.Exists(companyLnkPath))
                         {
                             Directory.Delete(companyLnkPath, true);
@@ -213,16 +213,16 @@ namespace Uninstall.Utilites
             try
             {
                 RegistryKey hKeyLocalMachine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, registryView);
-                RegistryKey uninstalPath = hKeyLocalMachine.OpenSubKey(name, true);
+                RegistryKey parentKey = hKeyLocalMachine.OpenSubKey(name, true);
                 // The name match ignores case. The key is deleted with its subkeys; a failure is
                 // silently ignored.
-                foreach (var item in uninstalPath.GetSubKeyNames())
+                foreach (var item in parentKey.GetSubKeyNames())
                 {
                     if (item.Equals(key, StringComparison.OrdinalIgnoreCase))
                     {
                         try
                         {
-                            uninstalPath.DeleteSubKeyTree(key);
+                            parentKey.DeleteSubKeyTree(key);
                             break;
                         }
                         catch (Exception ex)
@@ -248,10 +248,10 @@ namespace Uninstall.Utilites
             // All files are listed up front, recursively, and each is attempted once.
             string[] files = Directory.GetFiles(InstallPath, "*.*", SearchOption.AllDirectories);
 
-            double p = progress1;
+            double p = leadInProgress;
             // Spreads progress from 20 up to 99 across the files; for example, 79 files advance 1
             // per file. With no files the loop never runs and progress jumps to 100.
-            double item = (99 - progress1) / files.Length;
+            double step = (99 - leadInProgress) / files.Length;
             foreach (var file in files)
             {
                 // A file that cannot be deleted is retried once, but only after running processes
@@ -264,7 +264,7 @@ namespace Uninstall.Utilites
                     }
                 }
 
-                p += item;
+                p += step;
                 EventProgress?.Invoke(p);
             }
             EventProgress?.Invoke(100);
