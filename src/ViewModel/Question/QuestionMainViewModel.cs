@@ -264,7 +264,7 @@ namespace Uninstall.ViewModel.Question
         /// Checked items are keyed by their Index. CreateIssueList numbers every item with
         /// indexNum++, so Add never meets a duplicate key.
         /// </summary>
-        private Dictionary<int, Uninstall.Model.QuestionModel> _onSelected = new Dictionary<int, QuestionModel>();
+        private Dictionary<int, QuestionModel> _onSelected = new Dictionary<int, QuestionModel>();
         private void OnSubmit(object obj)
         {
             GA4Service.closelabel = "";
@@ -287,24 +287,24 @@ namespace Uninstall.ViewModel.Question
             foreach (var item in this._onSelected)
             {
                 QuestionModel value = item.Value;
-                var control = value.Control as ExtractQItem1View;
-                if (control != null)
+                var extractView = value.Control as ExtractQItem1View;
+                if (extractView != null)
                 {
-                    smallCategory = control.OnSelected();
+                    smallCategory = extractView.OnSelected();
                 }
                 else
                 {
-                    var control1 = value.Control as RecoverQItem1View;
-                    if (control1 != null)
+                    var recoverView1 = value.Control as RecoverQItem1View;
+                    if (recoverView1 != null)
                     {
-                        bigCategory = control1.OnSelected();
+                        bigCategory = recoverView1.OnSelected();
                     }
                     else
                     {
-                        var control2 = value.Control as RecoverQItem2View;
-                        if (control2 != null)
+                        var recoverView2 = value.Control as RecoverQItem2View;
+                        if (recoverView2 != null)
                         {
-                            smallCategory = control2.OnSelected();
+                            smallCategory = recoverView2.OnSelected();
                         }
                         else
                         {
@@ -389,15 +389,15 @@ namespace Uninstall.ViewModel.Question
         }
 
         /// <summary>
-        /// arg1 is the image resource key. All three buttons are hidden first, so at most one
+        /// imageKey is the image resource key. All three buttons are hidden first, so at most one
         /// shows. Guide and Update take url as a resource key, while Buy uses url as given.
         /// </summary>
-        private void Instance_EventChangeImageSource(string arg1, ButtonType arg2,string url)
+        private void Instance_EventChangeImageSource(string imageKey, ButtonType buttonType,string url)
         {
             VisibilityGuide = Visibility.Collapsed;
             VisibilityUpdate = Visibility.Collapsed;
             VisibilityBuy = Visibility.Collapsed;
-            switch (arg2)
+            switch (buttonType)
             {
                 case ButtonType.Guide:
                     VisibilityGuide = Visibility.Visible;
@@ -417,8 +417,7 @@ namespace Uninstall.ViewModel.Question
                 default:
                     break;
             }
-            ImageSource imageSource = GetResourceImage(arg1);
-            QuestionImage = imageSource;
+            QuestionImage = GetResourceImage(imageKey);
         }
 
         /// <summary>

@@ -100,10 +100,9 @@ namespace Uninstall.ViewModel.Question
             // From here on the question page is on screen, so closelabel names it.
             GA4Service.closelabel = "Question:2;";
             VisibilityNext = Visibility.Collapsed;
-            ModuleType type = selectedItem.ModuleType;
             QuestionMainView view = new QuestionMainView
             {
-                DataContext = new QuestionMainViewModel(type)
+                DataContext = new QuestionMainViewModel(selectedItem.ModuleType)
             };
             CacheTool.GetMainWindowViewModel().SwitchView(view);
         }

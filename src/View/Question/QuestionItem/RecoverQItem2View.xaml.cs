@@ -13,7 +13,7 @@ namespace Uninstall.View.Question.QuestionItem
     /// </summary>
     public partial class RecoverQItem2View : UserControl
     {
-        private List<int> _dic = new List<int>();
+        private List<int> _checkedNumbers = new List<int>();
         public RecoverQItem2View()
         {
             InitializeComponent();
@@ -22,13 +22,13 @@ namespace Uninstall.View.Question.QuestionItem
         public string OnSelected()
         {
             StringBuilder sb = new StringBuilder();
-            if (_dic.Count > 0)
+            if (_checkedNumbers.Count > 0)
             {
 
                 // The one-based numbers are sorted and joined with no separator. For example, if
                 // boxes 3 and 1 are checked, this returns "13". If nothing is checked, it returns
                 // an empty string.
-                foreach (int i in _dic.OrderBy(p => p).ToList())
+                foreach (int i in _checkedNumbers.OrderBy(p => p).ToList())
                 { 
                     sb.Append(i);
                 }
@@ -38,22 +38,22 @@ namespace Uninstall.View.Question.QuestionItem
 
         private void CheckBox_Checked(object sender, RoutedEventArgs e)
         {
-            var rb = sender as CheckBox;
-            if (rb != null)
+            var checkBox = sender as CheckBox;
+            if (checkBox != null)
             {
-                var index = WP.Children.IndexOf(rb);
+                var index = WP.Children.IndexOf(checkBox);
                 // Stored one-based, so the first check box records 1.
-                _dic.Add(index + 1);
+                _checkedNumbers.Add(index + 1);
             }
         }
 
         private void CheckBox_Unchecked(object sender, RoutedEventArgs e)
         {
-            var rb = sender as CheckBox;
-            if (rb != null)
+            var checkBox = sender as CheckBox;
+            if (checkBox != null)
             {
-                var index = WP.Children.IndexOf(rb);
-                _dic.Remove(index + 1);
+                var index = WP.Children.IndexOf(checkBox);
+                _checkedNumbers.Remove(index + 1);
             }
         }
     }
