@@ -165,14 +165,12 @@ namespace Uninstall.Utilites
         }
         public static ImageSource GetResourceImage(string key)
         {
-            var r = GetResourceObject(key);
-            return r as ImageSource;
+            return GetResourceObject(key) as ImageSource;
         }
 
         public static Brush GetResourceBrush(string key)
         {
-            var r = GetResourceObject(key);
-            return r as Brush;
+            return GetResourceObject(key) as Brush;
         }
 
         /// <summary>

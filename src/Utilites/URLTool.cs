@@ -47,8 +47,7 @@ namespace Uninstall.Utilites
 
             url = GetLangBaseURL() ?? url;
 
-            string trackparameters = GetURLTrackingParameters();
-            url += trackparameters;
+            url += GetURLTrackingParameters();
             return url;
         }
 

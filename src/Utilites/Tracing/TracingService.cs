@@ -110,8 +110,8 @@ namespace Uninstall.Utilites.Tracing
             {
                 // Uses the C: volume serial number. If that fails or is empty, the Windows product
                 // id from the registry is used, and if both fail the result may be empty or null.
-                ManagementObject mo1 = new ManagementObject("win32_logicaldisk.deviceid=\"c:\"");
-                code = mo1.Properties["VolumeSerialNumber"].Value.ToString().Trim();
+                ManagementObject disk = new ManagementObject("win32_logicaldisk.deviceid=\"c:\"");
+                code = disk.Properties["VolumeSerialNumber"].Value.ToString().Trim();
             }
             catch (Exception ex)
             {
